@@ -37,7 +37,7 @@ public class Mainn : MonoBehaviour
     }
 
     /// <summary>
-    /// Erases every PlayerPrefs key, including unlocked stages in "tiep" and the "pla1" and "sprit"
+    /// Erases every PlayerPrefs key, including unlocked stages in "tiepp" and the "pla1" and "sprit"
     /// choices, so the stage list drops back to one button.
     /// </summary>
     public void Dele()

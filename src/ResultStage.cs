@@ -32,10 +32,10 @@ public class ResultStage : MonoBehaviour
 			win.SetActive(true);
 			// The unlock level only ever rises. Winning an earlier stage again leaves "tiepp" as
 			// it is.
-			if (TienLennn.Len < NN)
+			if (TienStage.Len < NN)
 			{
-				TienLennn.Len = NN;
-				PlayerPrefs.SetInt("tiepp", TienLennn.Len);
+				TienStage.Len = NN;
+				PlayerPrefs.SetInt("tiepp", TienStage.Len);
 			}
 		}
 

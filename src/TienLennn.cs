@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows one stage button per unlocked stage. The count comes from the "tiep" key.
+/// Shows one stage button per unlocked stage. The count comes from the "tiepp" key.
 /// </summary>
 public class TienLennn : MonoBehaviour
 {
@@ -12,16 +12,16 @@ public class TienLennn : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        if (PlayerPrefs.HasKey("tiep"))
+        if (PlayerPrefs.HasKey("tiepp"))
         {
-            Len = PlayerPrefs.GetInt("tiep");
+            Len = PlayerPrefs.GetInt("tiepp");
         }
         else
         {
             // With no saved progress, only the first button is shown.
             Len = 1;
         }
-       // Len counts buttons to enable, starting from index 0. A "tiep" value larger than
+       // Len counts buttons to enable, starting from index 0. A "tiepp" value larger than
        // but.Length throws partway, after the earlier buttons are shown. Buttons past Len are
        // never hidden here, so they must start inactive.
        for( int k = 0; k < Len; k ++)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
-/// Computer-driven fighter. Each frame it counts cooldowns, turns toward the object tagged "pla",
+/// Computer-driven fighter. Each frame it counts cooldowns, turns toward the object tagged "ene",
 /// rolls a random action, and runs the special-attack and damage states on timers.
 /// </summary>
 public class UtakaPl : MonoBehaviour
@@ -64,9 +64,9 @@ public class UtakaPl : MonoBehaviour
         t1 = 0;
         t2 = 0;
         t3 = 0;
-        // An object tagged "pla" must exist at start, because its position is compared every frame
+        // An object tagged "ene" must exist at start, because its position is compared every frame
         // to set facing.
-        plaa = GameObject.FindGameObjectWithTag("pla");
+        plaa = GameObject.FindGameObjectWithTag("ene");
         mybody = GetComponent<Rigidbody2D>();
         myanim = GetComponent<Animator>();
 
