@@ -78,11 +78,13 @@ public static class Program
             Engine.Output("the " + handler + " button is hidden");
             return;
         }
+        string scene = Engine.Scene;
         Engine.Step(() =>
         {
             try { target.GetType().GetMethod(handler, Type.EmptyTypes).Invoke(target, null); }
             catch (TargetInvocationException e) { Engine.Errors++; Engine.Output("error: " + e.InnerException.Message); }
         });
+        if (Engine.Scene != scene) Engine.Step();
     }
 
     static void Look()

@@ -146,7 +146,7 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float aspect = 16f / 9f;
+        public float aspect = 1f;
         public static Camera main { get { return FindObjectOfType<Camera>(); } }
     }
 }
