@@ -179,7 +179,7 @@ public static class Scenes
     {
         GameObject go = new GameObject(name) { tag = tag, layer = layer };
         go.transform.localScale = new Vector3(scale, scale, 1);
-        go.AddComponent<Rigidbody2D>();
+        go.AddComponent<Rigidbody2D>().gravityScale = 3;
         go.AddComponent<BoxCollider2D>().size = new Vector2(0.5f, 1);
         go.AddComponent<Animator>();
         go.AddComponent<AudioSource>();

@@ -14,7 +14,7 @@ namespace UnityEngine
 
         public virtual string name { get { return objectName; } set { objectName = value; } }
 
-        public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
+        public static implicit operator bool(Object o) { return o != null && !o.destroyed && !(o is Component c && c.gameObject.destroyed); }
 
         internal Object Copy() { return (Object)MemberwiseClone(); }
 
