@@ -189,11 +189,11 @@ public static class Scenes
     static GameObject Minion(string name)
     {
         GameObject go = Body(name, "cau1", EneLayer, 2);
-        go.AddComponent<Enemy>().di = true;
-        go.GetComponent<Enemy>().ScaleX = 2;
-        go.GetComponent<Enemy>().ScaleY = 2;
-        go.GetComponent<Enemy>().MaxAttTimer = 0.3f;
-        go.GetComponent<Enemy>().hu = 0.5f;
+        Enemy enemy = go.AddComponent<Enemy>();
+        enemy.ScaleX = 2;
+        enemy.ScaleY = 2;
+        enemy.MaxAttTimer = 0.3f;
+        enemy.hu = 0.5f;
         return Engine.Prefab(go);
     }
 
