@@ -11,7 +11,6 @@ namespace UnityEngine
         internal static double now;
         public static float deltaTime;
         public static float timeScale = 1f;
-        public static float time { get { return (float)now; } }
     }
 
     public enum KeyCode { Escape }
@@ -116,7 +115,7 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { parameters[name] = value; }
         public void SetTrigger(string name) { parameters[name] = true; }
         public void Play(string stateName) { state = stateName; }
-        public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
+        public object Get(string name) { return parameters.TryGetValue(name, out object v) ? v : null; }
         internal override void Copied() { parameters = new Dictionary<string, object>(parameters); }
     }
 

@@ -55,11 +55,6 @@ public abstract class GameTest
         return c.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(c);
     }
 
-    protected static void Set(Component c, string field, object value)
-    {
-        c.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(c, value);
-    }
-
     /// <summary>Puts a short-lived hitbox with this tag just left of the target, so it lands in the next frame.</summary>
     protected static void Hit(GameObject target, string tag)
     {
