@@ -73,7 +73,8 @@ public static class Program
             return;
         }
         MonoBehaviour target = found[0];
-        if (Buttons.TryGetValue(handler, out string button) && target.GetType().GetField(button)?.GetValue(target) is GameObject g && !g.activeInHierarchy)
+        GameObject shown = Buttons.TryGetValue(handler, out string button) ? target.GetType().GetField(button)?.GetValue(target) as GameObject : Card(target, handler);
+        if (shown != null && !shown.activeInHierarchy)
         {
             Engine.Output("the " + handler + " button is hidden");
             return;
@@ -85,6 +86,14 @@ public static class Program
             catch (TargetInvocationException e) { Engine.Errors++; Engine.Output("error: " + e.InnerException.Message); }
         });
         if (Engine.Scene != scene) Engine.Step();
+    }
+
+    /// <summary>The card an AdvN handler of a stage list stands on: a hidden (locked) card can't be pressed.</summary>
+    static GameObject Card(MonoBehaviour list, string handler)
+    {
+        GameObject[] cards = list is BangStage ? UnityEngine.Object.FindObjectOfType<TienStage>()?.but
+            : list is bangIm ? UnityEngine.Object.FindObjectOfType<TienLennn>()?.but : null;
+        return cards != null && handler.StartsWith("Adv") && int.TryParse(handler.Substring(3), out int n) && n >= 1 && n <= cards.Length ? cards[n - 1] : null;
     }
 
     static void Look()

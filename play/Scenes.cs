@@ -188,7 +188,7 @@ public static class Scenes
 
     static GameObject Minion(string name)
     {
-        GameObject go = Body(name, "cau1", EneLayer, 2);
+        GameObject go = Body(name, "ene", EneLayer, 2);
         Enemy enemy = go.AddComponent<Enemy>();
         enemy.ScaleX = 2;
         enemy.ScaleY = 2;

@@ -52,6 +52,7 @@ public class FightTests : GameTest
     [Fact]
     public void AdventureFightSpawnsInTurnAndAWinUnlocksTheNextStage()
     {
+        PlayerPrefs.SetInt("tiepp", 2);
         Do("Adva", "con1", "Adv2");
         Assert.NotNull(Find("Fu(Clone)"));
         Assert.Equal("Stage2", Object.FindObjectOfType<chonDich>().im.sprite.name);
@@ -61,8 +62,8 @@ public class FightTests : GameTest
         Assert.Null(Find("HanE(Clone)"));
         Do("wait 0.2");
         Assert.NotNull(Find("HanE(Clone)"));
-        HealthPla.Mau = 5;
-        HealthEne.Mau = 0;
+        Do("cRight", "cThoi");
+        for (int i = 0; i < 40 && HealthEne.Mau > 0; i++) Do("fSkill1", "gSkill2", "hSkill3", "wait 1");
         Do("wait 1.1");
         Assert.True(Object.FindObjectOfType<ResultStage>().win.activeSelf);
         Assert.Equal(3, PlayerPrefs.GetInt("tiepp"));

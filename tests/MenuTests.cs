@@ -66,6 +66,9 @@ public class MenuTests : GameTest
         Assert.True(Object.FindObjectOfType<TienStage>().but[2].activeSelf);
         Assert.False(Object.FindObjectOfType<TienStage>().but[3].activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("stage"));
+        Do("Adv4");
+        Assert.Contains("the Adv4 button is hidden", lines);
+        Assert.Equal("Stages", Engine.Scene);
         Do("con1", "Adv2");
         Assert.Equal(2, PlayerPrefs.GetInt("stage"));
         Assert.Equal("Adventure", Engine.Scene);
@@ -81,8 +84,8 @@ public class MenuTests : GameTest
         Do("Tet");
         Assert.True(Object.FindObjectOfType<TienLennn>().but[1].activeSelf);
         Assert.False(Object.FindObjectOfType<TienLennn>().but[2].activeSelf);
-        Do("con1", "Adv33");
-        Assert.Equal(33, PlayerPrefs.GetInt("sprit"));
+        Do("con1", "Adv2");
+        Assert.Equal(2, PlayerPrefs.GetInt("sprit"));
         Assert.Equal("Boss", Engine.Scene);
         Engine.Load("Bosses");
         Do("Vee");
