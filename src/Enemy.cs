@@ -76,10 +76,10 @@ public class Enemy : MonoBehaviour
         }
 
         // Chasing needs di set and every hit state off. A positive x scale moves the enemy toward
-        // negative x.
+        // positive x, as the lunge does.
         if (this.die == false && chet == false && hurt == false && di == true)
         {
-            if (transform.localScale.x > 0)
+            if (transform.localScale.x < 0)
             {
                 mybody.velocity = new Vector2(-speed, mybody.velocity.y);
             }
@@ -113,8 +113,7 @@ public class Enemy : MonoBehaviour
         }
     }
     /// <summary>
-    /// The lunge uses the opposite sign from the chase in Update: a positive scale pushes toward
-    /// positive x.
+    /// Like the chase in Update, a positive scale pushes toward positive x.
     /// </summary>
     public void Attackk()
     {

@@ -194,10 +194,10 @@ public class Fu : MonoBehaviour
     {
         
         // Clears both directions and stops horizontal motion at once, leaving vertical speed
-        // untouched.
+        // untouched. A knockback keeps its speed.
         R = false;
         L = false;
-            mybody.velocity = new Vector2(0, mybody.velocity.y);
+            if (!hurt) mybody.velocity = new Vector2(0, mybody.velocity.y);
     }
     
     public void Jumpp()

@@ -98,16 +98,16 @@ public class FuPla : MonoBehaviour {
 			doubleJump = false;
 		}
 		
-		// While hurt, sightAtt keeps its last value, so an attack already running carries on.
+		// While hurt, sightAtt keeps its last value, but no attack runs while hurt or dead.
 		if(hurt==false){
 		Debug.DrawLine(stat.transform.position,endd.transform.position,Color.green);
     	sight = Physics2D.Linecast(stat.transform.position,endd.transform.position,mas);
 
-    	Debug.DrawLine(stat.transform.position,endd.transform.position,Color.red);
+    	Debug.DrawLine(stat.transform.position,attt.transform.position,Color.red);
        	sightAtt = Physics2D.Linecast(stat.transform.position,attt.transform.position,mas);
     	}
    		
-    	if(sightAtt == true){
+    	if(sightAtt == true && hurt == false && chet == false){
     	Attackk();
     	
     	}

@@ -119,16 +119,16 @@ public class HanE : MonoBehaviour
             doubleJump = false;
         }
 
-        // While hurt, sight values keep their last results, so Attackk can keep running through a
-        // hit.
+        // While hurt, sight values keep their last results, but Attackk runs only while neither
+        // hurt nor dead.
         if (!hurt)
         {
             Debug.DrawLine(stat.transform.position, endd.transform.position, Color.green);
             sight = Physics2D.Linecast(stat.transform.position, endd.transform.position, mas);
-            Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+            Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
         }
-        if (sightAtt)
+        if (sightAtt && !hurt && !chet)
         {
             Attackk();
         }

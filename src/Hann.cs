@@ -228,8 +228,8 @@ public class Hann : MonoBehaviour {
     {
         R = false;
         L = false;
-        // Only horizontal motion is stopped, so a jump or fall continues.
-        mybody.velocity = new Vector2(0, mybody.velocity.y);
+        // Only horizontal motion is stopped, and not a knockback, so a jump or fall continues.
+        if (!hurt) mybody.velocity = new Vector2(0, mybody.velocity.y);
     }
 
     public void Jumpp()

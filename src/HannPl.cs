@@ -128,14 +128,14 @@ public class HannPl : MonoBehaviour {
         {
             Debug.DrawLine(stat.transform.position, endd.transform.position, Color.green);
             sight = Physics2D.Linecast(stat.transform.position, endd.transform.position,mas);
-            Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+            Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             // An attack fires whenever something on the mas layers lies on the segment from stat
             // to attt.
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
         }
 
-        // att is set every frame while in range and cleared as soon as the line is empty.
-        if (sightAtt)
+        // att is set every frame while in range, unhurt and alive, and cleared otherwise.
+        if (sightAtt && !hurt && !chet)
         {
             Attackk();
                 

@@ -93,16 +93,16 @@ public class IsoBPl : MonoBehaviour
             doubleJump = false;
         }
 
-        // While hurt the sight lines are not refreshed, so the previous sightAtt can keep Attackk
-        // running.
+        // While hurt the sight lines are not refreshed, and Attackk runs only while neither hurt
+        // nor dead.
         if (hurt == false)
         {
             Debug.DrawLine(stat.transform.position, endd.transform.position, Color.green);
             sight = Physics2D.Linecast(stat.transform.position, endd.transform.position, mas);
-            Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+            Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
         }
-        if (sightAtt == true)
+        if (sightAtt == true && hurt == false && chet == false)
         {
             Attackk();
         }

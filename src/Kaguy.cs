@@ -207,13 +207,13 @@ public class Kaguy : MonoBehaviour
     }
 
     /// <summary>
-    /// Stops horizontal motion at once instead of letting the body glide.
+    /// Stops horizontal motion at once instead of letting the body glide, unless a knockback is on.
     /// </summary>
     public void Move0()
     {
         R = false;
         L = false;
-        mybody.velocity = new Vector2(0f, mybody.velocity.y);
+        if (!hurt) mybody.velocity = new Vector2(0f, mybody.velocity.y);
     }
 
     public void Jumpp()

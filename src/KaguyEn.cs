@@ -108,13 +108,13 @@ public class KaguyEn : MonoBehaviour
             Debug.DrawLine(stat.transform.position, endd.transform.position, Color.green);
             sight = Physics2D.Linecast(stat.transform.position, endd.transform.position, mas);
 
-            Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+            Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
         }
 
-        // sightAtt is only refreshed while not hurt, so during a stun the last result keeps
-        // driving Attackk.
-        if (sightAtt) { Attackk(); } else { att = false; }
+        // sightAtt is only refreshed while not hurt, and Attackk runs only while neither hurt nor
+        // dead, so a stun keeps its knockback.
+        if (sightAtt && !hurt && !chet) { Attackk(); } else { att = false; }
         ////////////////////////////////////////////
 
         if (sk1)

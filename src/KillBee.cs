@@ -237,7 +237,7 @@ public class KillBee : MonoBehaviour {
 	{
 		R = false;
 		L = false;
-		mybody.velocity = new Vector2(0,mybody.velocity.y);
+		if (!hurt) mybody.velocity = new Vector2(0,mybody.velocity.y);
 	}
 	public void Jumpp()
 	{

@@ -104,17 +104,17 @@ public class MadaRiPla : MonoBehaviour {
 		{
 			doubleJump = false;
 		}
-		// While hurt, sight and sightAtt keep their last values, so an attack in progress carries
-		// on.
+		// While hurt, sight and sightAtt keep their last values, but no attack runs while hurt or
+		// dead.
 		if(!hurt)
 		{
 		 	Debug.DrawLine(stat.transform.position, endd.transform.position, Color.green);
         sight = Physics2D.Linecast(stat.transform.position,endd.transform.position,mas);
-        Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+        Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
 
         sightAtt = Physics2D.Linecast(stat.transform.position,attt.transform.position,mas);
 		}
-        if(sightAtt)
+        if(sightAtt && !hurt && !chet)
         {
             Attackk();
         }

@@ -160,7 +160,7 @@ public class MadaraRi : MonoBehaviour {
 	public void Move0(){
 		R = false;
 		L = false;
-		mybody.velocity = new Vector2 (0, mybody.velocity.y);
+		if (!hurt) mybody.velocity = new Vector2 (0, mybody.velocity.y);
 	}
 	public void Jumpp(){
 		if (ground && activee)

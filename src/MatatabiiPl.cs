@@ -96,16 +96,16 @@ public class MatatabiiPl : MonoBehaviour
             doubleJump = false;
         }
 
-        // Sight is refreshed only while not hurt. sightAtt keeps its last value during a hurt, so
-        // Attackk can still run then.
+        // Sight is refreshed only while not hurt. sightAtt keeps its last value during a hurt, but
+        // Attackk runs only while neither hurt nor dead.
         if (hurt == false)
         {
             Debug.DrawLine(stat.transform.position, endd.transform.position, Color.green);
             sight = Physics2D.Linecast(stat.transform.position, endd.transform.position, mas);
-            Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+            Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
         }
-        if (sightAtt == true)
+        if (sightAtt == true && hurt == false && chet == false)
         {
             Attackk();
         }

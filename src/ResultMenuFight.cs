@@ -40,7 +40,7 @@ public class ResultMenuFight : MonoBehaviour
 			lose.SetActive(true);
 		}
 
-		if (HealthEne.Mau == 0 && HealthPla.Mau == 0)
+		if (HealthEne.Mau <= 0 && HealthPla.Mau <= 0)
 		{
 			draw.SetActive(true);
 		}

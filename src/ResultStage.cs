@@ -44,7 +44,7 @@ public class ResultStage : MonoBehaviour
 			lose.SetActive(true);
 		}
 
-		if (HealthEne.Mau == 0 && HealthPla.Mau == 0)
+		if (HealthEne.Mau <= 0 && HealthPla.Mau <= 0)
 		{
 			draw.SetActive(true);
 		}

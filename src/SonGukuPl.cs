@@ -155,7 +155,7 @@ public class SonGukuPl : MonoBehaviour
         }
 
         // While hurt, the linecasts are not refreshed. sightAtt keeps its last value, and the
-        // attack branch below can still run.
+        // attack branch below skips it while hurt or dead.
         if (!hurt)
         {
             
@@ -164,7 +164,7 @@ public class SonGukuPl : MonoBehaviour
 
             sight = Physics2D.Linecast(stat.transform.position, endd.transform.position, mas);
 
-            Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+            Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
 
 
             // True when any collider on the mas layers lies on the segment from stat to attt.
@@ -179,7 +179,7 @@ public class SonGukuPl : MonoBehaviour
 
 
 
-        if (sightAtt)
+        if (sightAtt && !hurt && !chet)
         {
 
             Attackk();
@@ -189,7 +189,7 @@ public class SonGukuPl : MonoBehaviour
         else
         {
 
-            // att is re-evaluated every frame and holds only while sightAtt does.
+            // att is re-evaluated every frame and holds only while sightAtt does, unhurt and alive.
             att = false;
         }
 
@@ -497,12 +497,12 @@ public class SonGukuPl : MonoBehaviour
 
     IEnumerator BanBoom()
     {
+        yield return new WaitForSeconds(.2f);
         if (Giap.activeSelf)
         {
             Giap.GetComponent<Animator>().Play("idle");
 
         }
-        yield return new WaitForSeconds(.2f);
         Instantiate(bom, cekBo.transform.position, Quaternion.identity);
     }
 

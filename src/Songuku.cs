@@ -293,13 +293,13 @@ public bool dinh;
     }
 
     /// <summary>
-    /// Clears both directions and zeroes horizontal speed while keeping vertical speed.
+    /// Clears both directions and zeroes horizontal speed while keeping vertical speed, unless hurt.
     /// </summary>
     public void Move0()
     {
         R = false;
         L = false;
-        mybody.velocity = new Vector2(0f, mybody.velocity.y);
+        if (!hurt) mybody.velocity = new Vector2(0f, mybody.velocity.y);
     }
 
 
@@ -391,12 +391,12 @@ public bool dinh;
 
     IEnumerator BanBoom()
     {
+        yield return new WaitForSeconds(.2f);
         if (Giap.activeSelf)
         {
             Giap.GetComponent<Animator>().Play("idle");
 
         }
-        yield return new WaitForSeconds(.2f);
         Instantiate(bom, cekBo.transform.position, Quaternion.identity);
     }
 

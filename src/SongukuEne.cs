@@ -129,18 +129,18 @@ public class SongukuEne : MonoBehaviour
             doubleJump = false;
         }
 
-        // While hurt, sight and sightAtt keep their last results, so an attack under way can
-        // continue through a hit.
+        // While hurt, sight and sightAtt keep their last results, but no attack runs while hurt
+        // or dead.
         if (!hurt)
         {
             Debug.DrawLine(stat.transform.position, endd.transform.position, Color.green);
             sight = Physics2D.Linecast(stat.transform.position, endd.transform.position, mas);
-            Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+            Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
             
         }
 
-        if (sightAtt)
+        if (sightAtt && !hurt && !chet)
         {
             Attackk();
         }
@@ -315,8 +315,8 @@ public class SongukuEne : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs every frame sightAtt holds; att also blocks Movve. Speed/4 is 2.5 unarmoured, 0.75
-    /// armoured.
+    /// Runs every frame sightAtt holds, unless hurt or dead; att also blocks Movve. Speed/4 is 2.5
+    /// unarmoured, 0.75 armoured.
     /// </summary>
     public void Attackk()
     {
@@ -353,15 +353,15 @@ public class SongukuEne : MonoBehaviour
         }
     }
     /// <summary>
-    /// The Play call before the yield runs at once, in the same frame as Skill1's Play("boom").
+    /// The idle Play waits 0.2 s with the bomb, so Skill1's Play("boom") shows first.
     /// </summary>
     IEnumerator BanBoom()
     {
+        yield return new WaitForSeconds(0.2f);
         if(Giap.activeSelf)
         {
             Giap.GetComponent<Animator>().Play("idle");
         }
-        yield return new WaitForSeconds(0.2f);
         Instantiate(bom, cekBo.transform.position, Quaternion.identity);
     }
 

@@ -231,13 +231,13 @@ public class Utaka : MonoBehaviour
 
     }
     /// <summary>
-    /// Clears both held directions and stops horizontal motion at once.
+    /// Clears both held directions and stops horizontal motion at once, unless hurt.
     /// </summary>
     public void Move0()
     {
         R = false;
         L = false;
-        mybody.velocity = new Vector2(0, mybody.velocity.y);
+        if (!hurt) mybody.velocity = new Vector2(0, mybody.velocity.y);
     }
 
     /// <summary>
@@ -332,12 +332,12 @@ public class Utaka : MonoBehaviour
     }
     IEnumerator BanBoom()
     {
+        yield return new WaitForSeconds(0.2f);
         if (Giap.activeSelf)
         {
             Giap.GetComponent<Animator>().Play("idle");
 
         }
-        yield return new WaitForSeconds(0.2f);
         Instantiate(bom, cekBo.transform.position, Quaternion.identity);
     }
 

@@ -102,17 +102,17 @@ public class UtakaEn : MonoBehaviour
             doubleJump = false;
         }
 
-        // Casts only while not stunned, so during a stun the last sightAtt stays and can keep the
-        // attack going.
+        // Casts only while not stunned, so during a stun the last sightAtt stays, but the attack
+        // runs only while neither stunned nor dead.
         if (!hurt)
         {
             Debug.DrawLine(stat.transform.position, endd.transform.position, Color.green);
             sight = Physics2D.Linecast(stat.transform.position, endd.transform.position, mas);
-            Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+            Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             // att is on only while this cast from stat to attt hits mas.
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
         }
-        if (sightAtt)
+        if (sightAtt && !hurt && !chet)
         {
             Attackk();
         }
@@ -312,7 +312,7 @@ public class UtakaEn : MonoBehaviour
     }
     /// <summary>
     /// Lunges at a quarter of speed along the facing, 2.5 or 0.75 under sk3. It runs every frame
-    /// that sightAtt holds.
+    /// that sightAtt holds, unless hurt or dead.
     /// </summary>
     public void Attackk()
     {
@@ -381,11 +381,11 @@ public class UtakaEn : MonoBehaviour
     }
     IEnumerator BanBoom()
     {
+        yield return new WaitForSeconds(0.2f);
         if (Giap.activeSelf)
         {
             Giap.GetComponent<Animator>().Play("idle");
         }
-        yield return new WaitForSeconds(0.2f);
         Instantiate(bom, cekBo.transform.position, Quaternion.identity);
     }
 

@@ -122,12 +122,12 @@ public class UtakaPl : MonoBehaviour
         {
             Debug.DrawLine(stat.transform.position, endd.transform.position, Color.green);
             sight = Physics2D.Linecast(stat.transform.position, endd.transform.position, mas);
-            Debug.DrawLine(stat.transform.position, endd.transform.position, Color.red);
+            Debug.DrawLine(stat.transform.position, attt.transform.position, Color.red);
             sightAtt = Physics2D.Linecast(stat.transform.position, attt.transform.position, mas);
         }
-        // The attack stays on for every frame the target lies on the attt line, and att drops on
-        // the first frame it does not.
-        if (sightAtt == true)
+        // The attack stays on for every frame the target lies on the attt line while unhurt and
+        // alive, and att drops on the first frame it does not.
+        if (sightAtt == true && hurt == false && chet == false)
         {
             Attackk();
         }
@@ -373,11 +373,11 @@ public class UtakaPl : MonoBehaviour
     }
     IEnumerator BanBoom()
     {
+        yield return new WaitForSeconds(0.2f);
         if (Giap.activeSelf == true)
         {
             Giap.GetComponent<Animator>().Play("idle");
         }
-        yield return new WaitForSeconds(0.2f);
         Instantiate(bom, cekBo.transform.position, Quaternion.identity);
     }
     public void Skill2()

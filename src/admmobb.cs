@@ -30,6 +30,15 @@ public class admmobb : MonoBehaviour
 		ban.LoadAd(req);
 	}
 
+	// The banner is native and outlives the scene, so it goes with this object.
+	void OnDestroy()
+	{
+		if (ban != null)
+		{
+			ban.Destroy();
+		}
+	}
+
 	public void an()
 	{
 		// Call this only after RequestBanner has run. Before that, ban is unset.

@@ -45,5 +45,10 @@ namespace GoogleMobileAds.Api
             hidden = true;
             Debug.Log("banner " + id + " hidden");
         }
+
+        public void Destroy()
+        {
+            Debug.Log("banner " + id + " destroyed");
+        }
     }
 }

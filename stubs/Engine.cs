@@ -261,7 +261,7 @@ namespace UnityEngine
 
         static void Clear()
         {
-            foreach (GameObject go in objects) go.destroyed = true;
+            foreach (GameObject go in objects.ToArray()) { Send(go, "OnDestroy", null); go.destroyed = true; }
             objects.Clear();
             routines.Clear();
             invokes.Clear();
@@ -401,6 +401,7 @@ namespace UnityEngine
 
         static void Gone(GameObject go)
         {
+            Send(go, "OnDestroy", null);
             go.destroyed = true;
             objects.Remove(go);
             foreach (Transform child in go.transform.children) Gone(child.gameObject);

@@ -39,6 +39,8 @@ public class FighterTests : GameTest
         Hit(f, "bay1");
         Assert.True((bool)Get(fighter, "hurt"));
         Assert.True(body.velocity.x > 0);
+        Do("cThoi");
+        Assert.True(body.velocity.x > 0);
         Assert.True(HealthPla.Mau < Scenes.TeamHealth);
         Assert.Equal(0, Engine.Errors);
     }
@@ -91,6 +93,14 @@ public class FighterTests : GameTest
         Assert.True((bool)Get(c, "sightAtt"));
         Hit(bot, hitTag);
         Assert.True((bool)Get(c, "hurt"));
+        Assert.False((bool)Get(c, "att"));
+        if (bot.tag == "pla") HealthPla.Mau = 0;
+        else HealthEne.Mau = 0;
+        Do("wait 1.2");
+        target.transform.position = bot.transform.position + new Vector3(System.Math.Sign(bot.transform.localScale.x) * 1.5f, 0, 0);
+        Do("wait 0.04");
+        Assert.True((bool)Get(c, "sightAtt") && (bool)Get(c, "chet"));
+        Assert.False((bool)Get(c, "att"));
         Assert.Equal(0, Engine.Errors);
     }
 
@@ -106,6 +116,10 @@ public class FighterTests : GameTest
         minion.transform.position = player.position + new Vector3(3, 0, 0);
         Do("wait 0.6");
         Assert.True(minion.transform.localScale.x < 0);
+        minion.di = true;
+        float x = minion.transform.position.x;
+        Do("wait 0.2");
+        Assert.True(minion.transform.position.x < x);
         Hit(minion.gameObject, "bay");
         Assert.True(minion.die);
         Assert.True(minion.GetComponent<Rigidbody2D>().velocity.y > 0);
@@ -148,6 +162,27 @@ public class FighterTests : GameTest
         DanUta fragment = Object.Instantiate(utaka.No, utaka.transform.position, Quaternion.identity).GetComponent<DanUta>();
         Do("wait 0.1");
         Assert.True(fragment.Phai && fragment.GetComponent<Rigidbody2D>().velocity.x > 0);
+    }
+
+    [Theory]
+    [InlineData("Boss", 6, "Songuku")]
+    [InlineData("Boss", 7, "Utaka")]
+    [InlineData("Fight2v2", 6, "SonGukuPl")]
+    [InlineData("Fight2v2", 7, "UtakaPl")]
+    [InlineData("Fight1v1", 4, "SongukuEne")]
+    [InlineData("Fight1v1", 5, "UtakaEn")]
+    public void ArmouredSkillOneShowsTheBombAnimationThenDropsTheBomb(string scene, int pick, string name)
+    {
+        Fight(scene, pla1: pick, pla2: pick);
+        Do("wait 1.3");
+        Component fighter = Find(name + "(Clone)").GetComponent(typeof(Fu).Assembly.GetType(name));
+        GameObject giap = (GameObject)Get(fighter, "Giap");
+        giap.SetActive(true);
+        fighter.GetType().GetMethod("Skill3").Invoke(fighter, null);
+        fighter.GetType().GetMethod("Skill1").Invoke(fighter, null);
+        Assert.Equal("boom", giap.GetComponent<Animator>().state);
+        Do("wait 0.3");
+        Assert.NotNull(Find("bom(Clone)"));
     }
 
     [Fact]
