@@ -206,7 +206,7 @@ public class SonGukuPl : MonoBehaviour
 
             // Integer Range excludes the upper bound, so this gives 1 to 9. The armor attack
             // animation fires on roughly 1 frame in 9.
-            int kkt = UnityEngine.Random.Range(1, 10);
+            int kkt = Random.Range(1, 10);
             if (kkt == 3)
             {
                 Giap.GetComponent<Animator>().Play("attack");
@@ -336,7 +336,7 @@ public class SonGukuPl : MonoBehaviour
         // Range(1, 100) yields 1 to 99. 1-10 walks forward, 11-14 stops if grounded, 21-29 is
         // Skill1, 31-49 is Skill2, 70 is Skill3 and 80 jumps. Any other value leaves velocity
         // unchanged.
-        int kaaaaa = UnityEngine.Random.Range(1, 100);
+        int kaaaaa = Random.Range(1, 100);
 
 
 
@@ -589,7 +589,7 @@ public class SonGukuPl : MonoBehaviour
             // Integer Range(1, 9) gives 1 to 8. One hit in 8 launches at (±10, jumpHigh) and sets
             // die, and the rest slide at ±5 with vertical speed zeroed. In armored mode jumpHigh
             // is 0, so the launch is horizontal only.
-            int kt1 = UnityEngine.Random.Range(1, 9);
+            int kt1 = Random.Range(1, 9);
             if (kt1 == 1)
             {
                 if (!sk3)
@@ -640,7 +640,7 @@ public class SonGukuPl : MonoBehaviour
                 hurt = true;
                 hurt2 = true;
             }
-            int kt1 = UnityEngine.Random.Range(1, 9);
+            int kt1 = Random.Range(1, 9);
             if (kt1 == 1)
             {
                 if (!sk3)
@@ -755,7 +755,7 @@ public class SonGukuPl : MonoBehaviour
             {
                 hurt = true;
                 hurt2 = true;
-                int kt1 = UnityEngine.Random.Range(1, 9);
+                int kt1 = Random.Range(1, 9);
                 if (kt1 == 1)
                 {
 

@@ -485,7 +485,7 @@ public bool dinh;
 
             // Integer Range(1, 9) gives 1 to 8, so 1 hit in 8 launches at (±10, jumpHigh) and sets
             // die. In armored mode jumpHigh is 0, so the launch is horizontal.
-            int kt1 = UnityEngine.Random.Range(1, 9);
+            int kt1 = Random.Range(1, 9);
             if (kt1 == 1)
             {
                 if (!sk3)
@@ -536,7 +536,7 @@ public bool dinh;
                 hurt = true;
                 hurt2 = true;
             }
-            int kt1 = UnityEngine.Random.Range(1, 9);
+            int kt1 = Random.Range(1, 9);
             if (kt1 == 1)
             {
                 if (!sk3)
@@ -651,7 +651,7 @@ public bool dinh;
             {
                 hurt = true;
                 hurt2 = true;
-                int kt1 = UnityEngine.Random.Range(1, 9);
+                int kt1 = Random.Range(1, 9);
                 if (kt1 == 1)
                 {
 

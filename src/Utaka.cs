@@ -395,7 +395,7 @@ public class Utaka : MonoBehaviour
                 hurt1 = true;
             }
 
-            int rand1 = UnityEngine.Random.Range(1, 9);
+            int rand1 = Random.Range(1, 9);
 
             if (rand1 == 1)
             {
@@ -437,7 +437,7 @@ public class Utaka : MonoBehaviour
                 hurt2=true;
             }
             
-            int rand1 = UnityEngine.Random.Range(1, 9);
+            int rand1 = Random.Range(1, 9);
 
             if (rand1 == 1)
             {
@@ -519,7 +519,7 @@ public class Utaka : MonoBehaviour
             hurt2 = true;
            
 
-            int rand1 = UnityEngine.Random.Range(1, 9);
+            int rand1 = Random.Range(1, 9);
 
             if (rand1 == 1)
             {

@@ -158,7 +158,7 @@ public class UtakaEn : MonoBehaviour
         {
             // Random.Range(1, 30) yields 1 to 29, so under sk3 with Giap active a skil1 shot comes
             // about once every 29 frames, and never while sk2 is on.
-            int rand = UnityEngine.Random.Range(1, 30);
+            int rand = Random.Range(1, 30);
             if (rand == 3 && !sk2 && Giap.activeSelf)
             {
                 cek.gameObject.GetComponent<AudioSource>().Play();
@@ -252,7 +252,7 @@ public class UtakaEn : MonoBehaviour
     /// </summary>
     void Movve()
     {
-        int rand = UnityEngine.Random.Range(1, 100);
+        int rand = Random.Range(1, 100);
         if(!hurt && !att)
         {
             // Steps along the current facing, not directly at the player.
@@ -439,7 +439,7 @@ public class UtakaEn : MonoBehaviour
 
             // Yields 1 to 8: a knock-down launch comes 1 time in 8, otherwise a flat 5-unit push
             // away from the hitter. sk3 blocks stun and drain, not the push.
-            int rand1 = UnityEngine.Random.Range(1, 9);
+            int rand1 = Random.Range(1, 9);
 
             if (rand1 == 1)
             {
@@ -479,7 +479,7 @@ public class UtakaEn : MonoBehaviour
                 hurt2=true;
             }
 
-            int rand1 = UnityEngine.Random.Range(1, 9);
+            int rand1 = Random.Range(1, 9);
 
             if (rand1 == 1)
             {
@@ -558,7 +558,7 @@ public class UtakaEn : MonoBehaviour
             hurt2 = true;
 
 
-            int rand1 = UnityEngine.Random.Range(1, 9);
+            int rand1 = Random.Range(1, 9);
 
             if (rand1 == 1)
             {

@@ -1,8 +1,10 @@
+using UnityEngine;
+
 /// <summary>
 /// Writes the pick for key "pla3", which only SelectPla3v3 reads (as k3). SelectPla2v2 ignores it,
 /// so a value left here has no effect on a two-a-side battle.
 /// </summary>
-public class chosePla3 : UnityEngine.MonoBehaviour
+public class chosePla3 : MonoBehaviour
 {
     /// <summary>
     /// Last value written, kept only on this component.
@@ -14,7 +16,7 @@ public class chosePla3 : UnityEngine.MonoBehaviour
         // Clearing to 0 on Start means a three-a-side battle started before any con call here gets
         // pick 0, index -1, and throws at its third player spawn.
         N1 = 0;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     /// <summary>
     /// conN stores N in the range 1 to 38. The battle subtracts one, so con1 selects element 0.
@@ -22,187 +24,187 @@ public class chosePla3 : UnityEngine.MonoBehaviour
     public void con1()
     {
         N1 = 1;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con2()
     {
         N1 = 2;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con3()
     {
         N1 = 3;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con4()
     {
         N1 = 4;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con5()
     {
         N1 = 5;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con6()
     {
         N1 = 6;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con7()
     {
         N1 = 7;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con8()
     {
         N1 = 8;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con9()
     {
         N1 = 9;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con10()
     {
         N1 = 10;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con11()
     {
         N1 = 11;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con12()
     {
         N1 = 12;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con13()
     {
         N1 = 13;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con14()
     {
         N1 = 14;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con15()
     {
         N1 = 15;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con16()
     {
         N1 = 16;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con17()
     {
         N1 = 17;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con18()
     {
         N1 = 18;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con19()
     {
         N1 = 19;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con20()
     {
         N1 = 20;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con21()
     {
         N1 = 21;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con22()
     {
         N1 = 22;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con23()
     {
         N1 = 23;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con24()
     {
         N1 = 24;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con25()
     {
         N1 = 25;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con26()
     {
         N1 = 26;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con27()
     {
         N1 = 27;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con28()
     {
         N1 = 28;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con29()
     {
         N1 = 29;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con30()
     {
         N1 = 30;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con31()
     {
         N1 = 31;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con32()
     {
         N1 = 32;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con33()
     {
         N1 = 33;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con34()
     {
         N1 = 34;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con35()
     {
         N1 = 35;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con36()
     {
         N1 = 36;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     public void con37()
     {
         N1 = 37;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
     /// <summary>
     /// This is the top of the range, so the array this pick indexes needs at least 38 entries for
@@ -211,6 +213,6 @@ public class chosePla3 : UnityEngine.MonoBehaviour
     public void con38()
     {
         N1 = 38;
-        UnityEngine.PlayerPrefs.SetInt("pla3", N1);
+        PlayerPrefs.SetInt("pla3", N1);
     }
 }
