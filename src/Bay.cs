@@ -15,9 +15,7 @@ public class Bay : MonoBehaviour
         Chu = GameObject.Find(ten);
         if(Chu.transform.localScale.x< 0)
         {
-            float xS = transform.localScale.x;
-            xS = -xS;
-            transform.localScale = new Vector3(xS, transform.localScale.y, 1);
+            transform.localScale = new Vector3(-transform.localScale.x, transform.localScale.y, 1);
         }
         StartCoroutine(Phong());
     }

@@ -18,9 +18,6 @@ public class Chimm : MonoBehaviour
             oper = GameObject.FindGameObjectWithTag("pla");
         }
 
-        Vector3 des = oper.transform.position;
-        des.z = 10f;
-
         // Aims once at start and flies straight at constant speed with no homing. A target
         // directly above gives an angle of 90°.
         Vector3 disP = oper.transform.position - transform.position;

@@ -11,6 +11,6 @@ public class backgroundd : MonoBehaviour
         // entries.
         n = Random.Range(1, 5);
 
-        GameObject cle = Instantiate(backk[n-1], new Vector3(0,0,backk[n-1].transform.position.z), Quaternion.identity);
+        Instantiate(backk[n-1], new Vector3(0,0,backk[n-1].transform.position.z), Quaternion.identity);
     }
 }

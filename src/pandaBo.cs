@@ -34,12 +34,12 @@ public class PandaBo : MonoBehaviour
     /// </summary>
     IEnumerator Noo(){
         yield return new WaitForSeconds(cho);
-        GameObject clon1 = Instantiate(no, tran[0].transform.position, Quaternion.identity);
-        GameObject clon21 = Instantiate(no, tran[1].transform.position, Quaternion.identity);
-        GameObject clon2 = Instantiate(no, tran[2].transform.position, Quaternion.identity);
-        GameObject clon3 = Instantiate(no, tran[3].transform.position, Quaternion.identity);
-        GameObject clon4 = Instantiate(no, tran[4].transform.position, Quaternion.identity);
-        GameObject clon5 = Instantiate(no, tran[5].transform.position, Quaternion.identity);
-        GameObject clon6 = Instantiate(no, tran[6].transform.position, Quaternion.identity);
+        Instantiate(no, tran[0].transform.position, Quaternion.identity);
+        Instantiate(no, tran[1].transform.position, Quaternion.identity);
+        Instantiate(no, tran[2].transform.position, Quaternion.identity);
+        Instantiate(no, tran[3].transform.position, Quaternion.identity);
+        Instantiate(no, tran[4].transform.position, Quaternion.identity);
+        Instantiate(no, tran[5].transform.position, Quaternion.identity);
+        Instantiate(no, tran[6].transform.position, Quaternion.identity);
     }
 }

@@ -27,9 +27,9 @@ public class selePla : MonoBehaviour
         yield return new WaitForSeconds(0.25f);
         // Only x and y come from the spawn point. The prefab's own z is kept so sprite layering
         // stays as authored.
-        GameObject cla = Instantiate(pla[k-1], new Vector3(cekk.transform.position.x,cekk.transform.position.y,pla[k-1].transform.position.z), Quaternion.identity);
-        GameObject cle = Instantiate(ene[n-1], new Vector3(check.transform.position.x,check.transform.position.y,ene[n-1].transform.position.z), Quaternion.identity);
+        Instantiate(pla[k-1], new Vector3(cekk.transform.position.x,cekk.transform.position.y,pla[k-1].transform.position.z), Quaternion.identity);
+        Instantiate(ene[n-1], new Vector3(check.transform.position.x,check.transform.position.y,ene[n-1].transform.position.z), Quaternion.identity);
         yield return new WaitForSeconds(2.5f);
-        GameObject cle1 = Instantiate(contr[k-1], transform.position, Quaternion.identity);
+        Instantiate(contr[k-1], transform.position, Quaternion.identity);
     }
 }

@@ -17,8 +17,8 @@ public class tetRa : MonoBehaviour
 /// </summary>
 IEnumerator Ra(){
         yield return new WaitForSeconds(1);
-        GameObject yy = Instantiate(Inst[0], new Vector3(-7.02f, -4.29f, 0), Quaternion.identity);
-        GameObject yy2 = Instantiate(Inst[1], new Vector3(-7.02f, -4.29f, 0), Quaternion.identity);
-        GameObject yy3 = Instantiate(Inst[2], new Vector3(-7.02f, -4.29f, 0), Quaternion.identity);
+        Instantiate(Inst[0], new Vector3(-7.02f, -4.29f, 0), Quaternion.identity);
+        Instantiate(Inst[1], new Vector3(-7.02f, -4.29f, 0), Quaternion.identity);
+        Instantiate(Inst[2], new Vector3(-7.02f, -4.29f, 0), Quaternion.identity);
     }
 }
