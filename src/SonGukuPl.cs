@@ -206,8 +206,8 @@ public class SonGukuPl : MonoBehaviour
 
             // Integer Range excludes the upper bound, so this gives 1 to 9. The armor attack
             // animation fires on roughly 1 frame in 9.
-            int kkt = Random.Range(1, 10);
-            if (kkt == 3)
+            int k = Random.Range(1, 10);
+            if (k == 3)
             {
                 Giap.GetComponent<Animator>().Play("attack");
 
@@ -336,7 +336,7 @@ public class SonGukuPl : MonoBehaviour
         // Range(1, 100) yields 1 to 99. 1-10 walks forward, 11-14 stops if grounded, 21-29 is
         // Skill1, 31-49 is Skill2, 70 is Skill3 and 80 jumps. Any other value leaves velocity
         // unchanged.
-        int kaaaaa = Random.Range(1, 100);
+        int r = Random.Range(1, 100);
 
 
 
@@ -347,7 +347,7 @@ public class SonGukuPl : MonoBehaviour
         if (!hurt&&!att)
         {
 
-            if (kaaaaa >= 1 && kaaaaa<=10 )
+            if (r >= 1 && r<=10 )
             {
                 if (transform.localScale.x > 0)
                 {
@@ -360,12 +360,12 @@ public class SonGukuPl : MonoBehaviour
             }
 
 
-            if (kaaaaa > 10 && kaaaaa < 15 && ground)
+            if (r > 10 && r < 15 && ground)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
             }
 
-            if (kaaaaa == 80)
+            if (r == 80)
             {
                 Jumpp();
 
@@ -375,7 +375,7 @@ public class SonGukuPl : MonoBehaviour
             }
             // Skill bands also require their cooldown: t1 >= max1 here, t2 >= max2 and t3 >= max3
             // below. Zeroing horizontal speed first holds the character still as the skill starts.
-            if (kaaaaa > 20 && kaaaaa < 30 && t1 >= max1)
+            if (r > 20 && r < 30 && t1 >= max1)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
                 Skill1();
@@ -383,7 +383,7 @@ public class SonGukuPl : MonoBehaviour
             }
 
 
-            if (kaaaaa > 30 && kaaaaa < 50 && t2 >= max2)
+            if (r > 30 && r < 50 && t2 >= max2)
             {
 
                 Skill2();
@@ -391,7 +391,7 @@ public class SonGukuPl : MonoBehaviour
 
 
 
-            if (kaaaaa == 70 && t3 >= max3)
+            if (r == 70 && t3 >= max3)
             {
                 mybody.velocity = new Vector2(0, mybody.velocity.y);
                 Skill3();
